@@ -1,0 +1,53 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class CrackManager : MonoBehaviour
+{
+    private int[] yes = new int[1];
+    public GameObject[] cracks;
+    private float startCrack;
+    // Start is called before the first frame update
+    void Start()
+    {
+        StartCoroutine(sheet());
+        // Random.Range with int arguments returns 15 to 44 whole seconds; the coroutine above has
+        // already started.
+        startCrack = Random.Range(15, 45);
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+
+    /// <summary>
+    /// Every cycle hides all cracks, then shows one random crack that differs from the last, then
+    /// restarts itself.
+    /// </summary>
+    IEnumerator sheet()
+    {
+        yield return new WaitForSeconds(startCrack);
+
+        for (int j = 0; j < cracks.Length; j++)
+        {
+            cracks[j].SetActive(false);
+        }
+
+        for (int i = 0; i < yes.Length; i++)
+        {
+            int index = Random.Range(0, cracks.Length);
+            // With a single crack this loop cannot exit once yes[0] is 0.
+            while (index == yes[0])
+            {
+                index = Random.Range(0, cracks.Length);
+            }
+            yes[i] = index;
+            cracks[yes[i]].SetActive(true);
+        }
+
+        StartCoroutine(sheet());
+
+    }
+}

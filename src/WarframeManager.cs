@@ -1,0 +1,75 @@
+using UnityEngine;
+
+public class WarframeManager : MonoBehaviour
+{
+    /// <summary>
+    /// Indices of the three shown locks; -1 marks an empty slot, since no real index can equal it.
+    /// </summary>
+    int[] yes = new int[3];
+    public GameObject[] locks;
+    // Start is called before the first frame update
+    void Start()
+    {
+        for (int i = 0; i < locks.Length; i++)
+        {
+            locks[i].SetActive(false);
+        }
+
+        for (int i = 0; i < yes.Length; i++)
+        {
+            yes[i] = -1;
+        }
+
+        for(int i = 0; i < yes.Length; i++)
+        {
+            int RN;
+            do
+            {
+                // Re-rolls until the index differs from every pick so far; locks needs at least
+                // three entries or this never ends.
+                RN = UnityEngine.Random.Range(0, locks.Length);
+            }
+            while (RN == yes[0] || RN == yes[1] || RN == yes[2]);
+            yes[i] = RN;
+            locks[yes[i]].SetActive(true);
+
+
+        }
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+
+    /// <summary>
+    /// Same as Start: hides every lock, then shows three distinct random ones.
+    /// </summary>
+    public void Restart()
+    {
+        for (int i = 0; i < locks.Length; i++)
+        {
+            locks[i].SetActive(false);
+        }
+
+        for (int i = 0; i < yes.Length; i++)
+        {
+            yes[i] = -1;
+        }
+
+        for (int i = 0; i < yes.Length; i++)
+        {
+            int RN;
+            do
+            {
+                RN = UnityEngine.Random.Range(0, locks.Length);
+            }
+            while (RN == yes[0] || RN == yes[1] || RN == yes[2]);
+            yes[i] = RN;
+            locks[yes[i]].SetActive(true);
+
+
+        }
+    }
+}
