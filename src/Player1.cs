@@ -149,6 +149,7 @@ public class Player1 : MonoBehaviour
                     miniGameTime = true;
                     levergame.lever1pull = false;
                     levergame.lever2pull = false;
+                    levergame.RestartGame();
                 }
 
                 if (pressedvalue == 3)
@@ -193,6 +194,7 @@ public class Player1 : MonoBehaviour
             miniGameTime = true;
             levergame.lever1pull = false;
             levergame.lever2pull = false;
+            levergame.RestartGame();
         }
 
         if (other.gameObject.tag == "WarframeTrigger" & player.GetButtonDown("Interact") & !logic.inMiniGame)
@@ -228,6 +230,7 @@ public class Player1 : MonoBehaviour
             miniGameTime = true;
             levergame.lever1pull = false;
             levergame.lever2pull = false;
+            levergame.RestartGame();
         }
 
         if (collision.gameObject.tag == "WarframeTrigger" & player.GetButtonDown("Interact") & !logic.inMiniGame)

@@ -134,6 +134,7 @@ public class Player2 : MonoBehaviour
                     miniGameTime = true;
                     levergame.lever1pull = false;
                     levergame.lever2pull = false;
+                    levergame.RestartGame();
                 }
 
                 //rentavik says
@@ -220,6 +221,7 @@ public class Player2 : MonoBehaviour
             miniGameTime = true;
             levergame.lever1pull = false;
             levergame.lever2pull = false;
+            levergame.RestartGame();
         }
 
         if (other.gameObject.tag == "WarframeTrigger" && player.GetButtonDown("Interact") & !logic.inMiniGame)
@@ -257,6 +259,7 @@ public class Player2 : MonoBehaviour
             miniGameTime = true;
             levergame.lever1pull = false;
             levergame.lever2pull = false;
+            levergame.RestartGame();
         }
 
         if (collision.gameObject.tag == "WarframeTrigger" && player.GetButtonDown("Interact") & !logic.inMiniGame)

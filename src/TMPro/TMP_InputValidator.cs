@@ -11,13 +11,14 @@ namespace TMPro
     public class TMP_DigitValidator : TMP_InputValidator
     {
         /// <summary>
-        /// Accepts only ASCII 0 to 9 and moves the caret one place; returning char 0 rejects the
-        /// key.
+        /// Accepts only ASCII 0 to 9, puts the digit into the text at the caret and moves the caret
+        /// one place; returning char 0 rejects the key.
         /// </summary>
         public override char Validate(ref string text, ref int pos, char ch)
         {    
             if (ch >= '0' && ch <= '9')
             {
+                text = text.Insert(pos, ch.ToString());
                 pos += 1;
                 return ch;
             }
