@@ -27,19 +27,19 @@ public static class Program
     public static void Execute(string line, TextWriter output)
     {
         var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-        float seconds = 0;
-        bool timed = words.Length == 3 && float.TryParse(words[2], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds);
+        float number = 0;
+        bool numbered = words.Length == 3 && float.TryParse(words[2], NumberStyles.Float, CultureInfo.InvariantCulture, out number);
         var player = words.Length > 1 && int.TryParse(words[0], out int id) ? ReInput.players.GetPlayer(id) : null;
-        if (player != null && words[1] == "Move" && timed)
-            player.SetAxis("Move", seconds);
-        else if (player != null && (words[1] == "Interact" || words[1] == "Cancel") && (timed || words.Length == 2))
+        if (player != null && words[1] == "Move" && numbered)
+            player.SetAxis("Move", number);
+        else if (player != null && (words[1] == "Interact" || words[1] == "Cancel") && (numbered || words.Length == 2))
         {
             player.SetButton(words[1], true);
-            Run(Math.Max(1, Frames(seconds)));
+            Run(Math.Max(1, Frames(number)));
             player.SetButton(words[1], false);
         }
-        else if (words.Length == 2 && words[0] == "wait" && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
-            Run(Frames(seconds));
+        else if (words.Length == 2 && words[0] == "wait" && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out number))
+            Run(Frames(number));
         else if (words.Length == 2 && words[0] == "click" && Button(words[1]) is Action click)
         {
             click();

@@ -57,9 +57,12 @@ namespace UnityEngine
                 else if (Time.frameCount > coroutine.frame && Time.time >= coroutine.due && !coroutine.Step())
                     coroutines.Remove(coroutine);
             }
-            objects.RemoveAll(Destroyed);
-            behaviours.RemoveAll(behaviour => !objects.Contains(behaviour.gameObject));
-            destroyed.Clear();
+            if (destroyed.Count > 0)
+            {
+                objects.RemoveAll(Destroyed);
+                behaviours.RemoveAll(behaviour => !objects.Contains(behaviour.gameObject));
+                destroyed.Clear();
+            }
             inFrame = false;
             SceneManager.LoadPending();
         }
