@@ -41,18 +41,20 @@ public class GameLogic : MonoBehaviour
         PlayerPrefs.SetFloat("Time", timer);
         lifePoints = lifePoints - 2.5f * Time.deltaTime;
 
-        // While a mini game runs both players are frozen; a failure costs one extra point and ends
-        // the mini game.
+        // While a mini game runs both players are frozen; a failure costs one extra point, once, and
+        // ends the mini game.
         if (inMiniGame)
         {
             Debug.Log("IN MINI GAME from logic");
             player1.maxSpeed = 0;
             player2.maxSpeed = 0;
-            if (miniGameFail)
-            {
-                LostHealth();
-                inMiniGame = false;
-            }
+        }
+
+        if (miniGameFail)
+        {
+            LostHealth();
+            inMiniGame = false;
+            miniGameFail = false;
         }
 
         if (!inMiniGame)

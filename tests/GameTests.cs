@@ -117,8 +117,9 @@ public class GameTests
         Assert.InRange(left, -4f, -2.9f);
         while (meter.position.x < 1.5f)
             Do("wait 0.02");
-        Do("0 Interact");
-        Assert.True(logic.miniGameFail);
+        health = logic.lifePoints;
+        Do("0 Interact", "wait 0.02");
+        Assert.InRange(logic.lifePoints, health - 1.11f, health - 1.09f);
         Assert.False(Shown("HotHot"));
     }
 
@@ -129,11 +130,14 @@ public class GameTests
         var logic = Get<GameLogic>();
         Do("1 Move 1", "wait 0.7", "1 Move 0", "1 Interact");
         Assert.True(Shown("Levers"));
+        float health = logic.lifePoints;
         Do("wait 2.1");
-        Assert.True(logic.miniGameFail);
+        // The loss costs one point once; the next lever game still freezes the players.
+        Assert.InRange(logic.lifePoints, health - 6.26f, health - 6.24f);
         Assert.False(Shown("Levers"));
         Do("1 Interact");
-        float health = logic.lifePoints;
+        Assert.True(logic.inMiniGame);
+        health = logic.lifePoints;
         Do("0 Interact");
         Assert.InRange(logic.lifePoints, health + 14.9f, health + 15f);
         Assert.False(Shown("Levers"));
