@@ -130,8 +130,11 @@ public static class Scenes
         var warframetrigger = Box("WarframeTrigger", 0, 0, 1, true, game).AddComponent<WarframeTrigger>();
         warframetrigger.warframegame = lockgame;
 
-        Make("CrackManager", 0, 0, game).AddComponent<CrackManager>().cracks =
-            new[] { Make("Crack1", -4, 3, game), Make("Crack2", 0, 3, game), Make("Crack3", 4, 3, game) };
+        var cracks = new[] { Make("Crack1", -4, 3, game), Make("Crack2", 0, 3, game), Make("Crack3", 4, 3, game) };
+        Make("CrackManager", 0, 0, game).AddComponent<CrackManager>().cracks = cracks;
+        // The wall is whole until the first crack shows.
+        foreach (var crack in cracks)
+            crack.SetActive(false);
 
         var simeonsays = Make("RentavikSays", 0, -2, game);
         var says = simeonsays.AddComponent<RentavikSays>();

@@ -10,10 +10,10 @@ public class CrackManager : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        StartCoroutine(sheet());
-        // Random.Range with int arguments returns 15 to 44 whole seconds; the coroutine above has
-        // already started.
+        // Random.Range with int arguments returns 15 to 44 whole seconds, set before the coroutine
+        // reads it.
         startCrack = Random.Range(15, 45);
+        StartCoroutine(sheet());
     }
 
     // Update is called once per frame

@@ -160,10 +160,13 @@ public class GameTests
     }
 
     [Fact]
-    public void OneCrackShows()
+    public void OneCrackShowsAfterTheRandomDelay()
     {
         StartGame();
-        Do("wait 0.1");
+        Get<GameLogic>().lifePoints = 1000;
+        Do("wait 14.9");
+        Assert.DoesNotContain(new[] { "Crack1", "Crack2", "Crack3" }, Shown);
+        Do("wait 30");
         Assert.Single(new[] { "Crack1", "Crack2", "Crack3" }, Shown);
     }
 
