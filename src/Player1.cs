@@ -59,13 +59,13 @@ public class Player1 : MonoBehaviour
         float moveVert = player.GetAxis("Move") * maxSpeed;
         moveVert *= Time.deltaTime;
         transform.Translate(moveVert, 0, 0);
-        // Both branches run every step, so moving right still sets Idle in the second check.
+        // Walk is set while the axis is off zero, Idle only while it is zero.
         if (player.GetAxis("Move") > 0)
         {
             sprite.flipX = false;
             anim.SetTrigger("Walk");
         }
-        else
+        else if (player.GetAxis("Move") == 0)
         {
             anim.SetTrigger("Idle");
         }
@@ -75,7 +75,7 @@ public class Player1 : MonoBehaviour
             sprite.flipX = true;
             anim.SetTrigger("Walk");
         }
-        else
+        else if (player.GetAxis("Move") == 0)
         {
             anim.SetTrigger("Idle");
         }

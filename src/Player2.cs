@@ -179,7 +179,7 @@ public class Player2 : MonoBehaviour
             sprite.flipX = false;
             anim.SetTrigger("Walk");
         }
-        else
+        else if (player.GetAxis("Move") == 0)
         {
             anim.SetTrigger("Idle");
         }
@@ -189,7 +189,7 @@ public class Player2 : MonoBehaviour
             sprite.flipX = true;
             anim.SetTrigger("Walk");
         }
-        else
+        else if (player.GetAxis("Move") == 0)
         {
             anim.SetTrigger("Idle");
         }
