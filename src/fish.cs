@@ -12,7 +12,7 @@ public class fish : MonoBehaviour
     void Update()
     {
         // Moves one unit per second along its right; the object is destroyed past x = 15.
-        transform.Translate(transform.right * Time.deltaTime);
+        transform.Translate(Vector3.right * Time.deltaTime);
         if (transform.position.x > 15)
         {
             Destroy(this.gameObject);

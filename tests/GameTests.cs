@@ -192,13 +192,20 @@ public class GameTests
     }
 
     [Fact]
-    public void FishSwimsRightAndIsGonePastFifteen()
+    public void FishSwimsAlongItsRightAndIsGonePastFifteen()
     {
         StartGame();
         Do("wait 4");
         Assert.InRange(Find("fish").transform.position.x, 13.9f, 14.1f);
         Do("wait 1.1");
         Assert.Null(Find("fish"));
+
+        StartGame();
+        var turned = Find("fish").transform;
+        turned.RotateAround(turned.position, new Vector3(0, 0, 1), 90);
+        Do("wait 1");
+        Assert.InRange(turned.position.y, -2.1f, -1.9f);
+        Assert.InRange(turned.position.x, 9.9f, 10.1f);
     }
 
     [Fact]
