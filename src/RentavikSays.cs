@@ -68,8 +68,8 @@ public class RentavikSays : MonoBehaviour
         {
             Debug.Log("rentavik true");
             timer -= Time.deltaTime;
-            // timer is never reset to setTimer, so once expired the colour objects are hidden
-            // every frame.
+            // Each time the countdown expires the colour objects are hidden and it starts again
+            // from setTimer.
             if (timer <= 0)
             {
                 Debug.Log(timer);
@@ -77,6 +77,7 @@ public class RentavikSays : MonoBehaviour
                 blue.SetActive(false);
                 green.SetActive(false);
                 yellow.SetActive(false);
+                timer = setTimer;
                 Debug.Log("starting loop");
                 // The chain runs in one frame, since each block sets the next flag before its
                 // check.

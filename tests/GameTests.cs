@@ -181,14 +181,14 @@ public class GameTests
         Do("wait 3.1");
         Assert.True(says.unlocked);
         Assert.All(new[] { says.firstvalue, says.secondvalue, says.thirdvalue, says.fourthvalue }, value => Assert.InRange(value, 0, 4));
-        says.firstpass = says.secondpass = says.thirdpass = says.fourthpass = true;
-        Do("wait 0.02");
-        Assert.False(says.simeonsaysingame);
         says.StartCoroutine(says.PlayRed());
         Do("wait 0.9");
         Assert.True(Shown("Red"));
         Do("wait 0.2");
         Assert.False(Shown("Red"));
+        says.firstpass = says.secondpass = says.thirdpass = says.fourthpass = true;
+        Do("wait 0.02");
+        Assert.False(says.simeonsaysingame);
     }
 
     [Fact]
