@@ -83,10 +83,10 @@ public class RentavikSays : MonoBehaviour
                 // check.
                 if (first == true)
                 {
-                    // Random.Range(0, 5) gives 0 to 4, so 5 never occurs; a 0 is redrawn once and
-                    // can still return 0.
+                    // Random.Range(0, 5) gives 0 to 4, so 5 never occurs; a 0 is redrawn until it
+                    // is 1 to 4.
                     firstvalue = Random.Range(0, 5);
-                    if (firstvalue == 0 | firstvalue == 5) 
+                    while (firstvalue == 0 | firstvalue == 5) 
                     {
                       firstvalue = Random.Range(0, 5);
                     }
@@ -96,11 +96,11 @@ public class RentavikSays : MonoBehaviour
                     Debug.Log("first vlaue: " + firstvalue);
                 }
 
-                // Draws the second value the same way, redrawing a 0 at most once.
+                // Draws the second value the same way, redrawing a 0.
                 if (second == true)
                 {
                     secondvalue = Random.Range(0, 5);
-                    if(secondvalue == 0 | secondvalue == 5)
+                    while (secondvalue == 0 | secondvalue == 5)
                     {
                         secondvalue = Random.Range(0, 5);
                     }
@@ -113,7 +113,7 @@ public class RentavikSays : MonoBehaviour
                 if (third == true)
                 {
                     thirdvalue = Random.Range(0, 5);
-                    if (thirdvalue == 0 | thirdvalue == 5)
+                    while (thirdvalue == 0 | thirdvalue == 5)
                     {
                         thirdvalue = Random.Range(0, 5);
                     }
@@ -128,7 +128,7 @@ public class RentavikSays : MonoBehaviour
                 if (fourth == true)
                 {
                     fourthvalue = Random.Range(0, 5);
-                    if (fourthvalue == 0 | fourthvalue == 5)
+                    while (fourthvalue == 0 | fourthvalue == 5)
                     {
                         fourthvalue = Random.Range(0, 5);
                     }

@@ -180,12 +180,19 @@ public class GameTests
         says.simeonsaysingame = true;
         Do("wait 3.1");
         Assert.True(says.unlocked);
-        Assert.All(new[] { says.firstvalue, says.secondvalue, says.thirdvalue, says.fourthvalue }, value => Assert.InRange(value, 0, 4));
         says.StartCoroutine(says.PlayRed());
         Do("wait 0.9");
         Assert.True(Shown("Red"));
         Do("wait 0.2");
         Assert.False(Shown("Red"));
+        // Drawn again and again, no step is left at 0, which matches no colour.
+        Get<GameLogic>().lifePoints = 1000;
+        for (int draw = 0; draw < 40; draw++)
+        {
+            says.first = true;
+            Do("wait 3.02");
+            Assert.All(new[] { says.firstvalue, says.secondvalue, says.thirdvalue, says.fourthvalue }, value => Assert.InRange(value, 1, 4));
+        }
         says.firstpass = says.secondpass = says.thirdpass = says.fourthpass = true;
         Do("wait 0.02");
         Assert.False(says.simeonsaysingame);
