@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class CrackManager : MonoBehaviour
 {
-    private int[] yes = new int[1];
+    private int[] shownCracks = new int[1];
     public GameObject[] cracks;
     private float startCrack;
     // Start is called before the first frame update
@@ -13,7 +13,7 @@ public class CrackManager : MonoBehaviour
         // Random.Range with int arguments returns 15 to 44 whole seconds, set before the coroutine
         // reads it.
         startCrack = Random.Range(15, 45);
-        StartCoroutine(sheet());
+        StartCoroutine(ShowCracks());
     }
 
     // Update is called once per frame
@@ -26,7 +26,7 @@ public class CrackManager : MonoBehaviour
     /// Every cycle hides all cracks, then shows one random crack that differs from the last, then
     /// restarts itself.
     /// </summary>
-    IEnumerator sheet()
+    IEnumerator ShowCracks()
     {
         yield return new WaitForSeconds(startCrack);
 
@@ -35,19 +35,19 @@ public class CrackManager : MonoBehaviour
             cracks[j].SetActive(false);
         }
 
-        for (int i = 0; i < yes.Length; i++)
+        for (int i = 0; i < shownCracks.Length; i++)
         {
             int index = Random.Range(0, cracks.Length);
-            // With a single crack this loop cannot exit once yes[0] is 0.
-            while (index == yes[0])
+            // With a single crack this loop cannot exit once shownCracks[0] is 0.
+            while (index == shownCracks[0])
             {
                 index = Random.Range(0, cracks.Length);
             }
-            yes[i] = index;
-            cracks[yes[i]].SetActive(true);
+            shownCracks[i] = index;
+            cracks[shownCracks[i]].SetActive(true);
         }
 
-        StartCoroutine(sheet());
+        StartCoroutine(ShowCracks());
 
     }
 }
