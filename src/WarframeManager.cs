@@ -5,7 +5,7 @@ public class WarframeManager : MonoBehaviour
     /// <summary>
     /// Indices of the three shown locks; -1 marks an empty slot, since no real index can equal it.
     /// </summary>
-    int[] yes = new int[3];
+    int[] shownLocks = new int[3];
     public GameObject[] locks;
     // Start is called before the first frame update
     void Start()
@@ -15,23 +15,23 @@ public class WarframeManager : MonoBehaviour
             locks[i].SetActive(false);
         }
 
-        for (int i = 0; i < yes.Length; i++)
+        for (int i = 0; i < shownLocks.Length; i++)
         {
-            yes[i] = -1;
+            shownLocks[i] = -1;
         }
 
-        for(int i = 0; i < yes.Length; i++)
+        for(int i = 0; i < shownLocks.Length; i++)
         {
-            int RN;
+            int index;
             do
             {
                 // Re-rolls until the index differs from every pick so far; locks needs at least
                 // three entries or this never ends.
-                RN = UnityEngine.Random.Range(0, locks.Length);
+                index = UnityEngine.Random.Range(0, locks.Length);
             }
-            while (RN == yes[0] || RN == yes[1] || RN == yes[2]);
-            yes[i] = RN;
-            locks[yes[i]].SetActive(true);
+            while (index == shownLocks[0] || index == shownLocks[1] || index == shownLocks[2]);
+            shownLocks[i] = index;
+            locks[shownLocks[i]].SetActive(true);
 
 
         }
@@ -53,21 +53,21 @@ public class WarframeManager : MonoBehaviour
             locks[i].SetActive(false);
         }
 
-        for (int i = 0; i < yes.Length; i++)
+        for (int i = 0; i < shownLocks.Length; i++)
         {
-            yes[i] = -1;
+            shownLocks[i] = -1;
         }
 
-        for (int i = 0; i < yes.Length; i++)
+        for (int i = 0; i < shownLocks.Length; i++)
         {
-            int RN;
+            int index;
             do
             {
-                RN = UnityEngine.Random.Range(0, locks.Length);
+                index = UnityEngine.Random.Range(0, locks.Length);
             }
-            while (RN == yes[0] || RN == yes[1] || RN == yes[2]);
-            yes[i] = RN;
-            locks[yes[i]].SetActive(true);
+            while (index == shownLocks[0] || index == shownLocks[1] || index == shownLocks[2]);
+            shownLocks[i] = index;
+            locks[shownLocks[i]].SetActive(true);
 
 
         }
