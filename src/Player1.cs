@@ -56,9 +56,9 @@ public class Player1 : MonoBehaviour
     void FixedUpdate()
     {
         // Frame scaling is applied in FixedUpdate, where deltaTime returns the fixed step.
-        float moveVert = player.GetAxis("Move") * maxSpeed;
-        moveVert *= Time.deltaTime;
-        transform.Translate(moveVert, 0, 0);
+        float moveX = player.GetAxis("Move") * maxSpeed;
+        moveX *= Time.deltaTime;
+        transform.Translate(moveX, 0, 0);
         // Walk is set while the axis is off zero, Idle only while it is zero.
         if (player.GetAxis("Move") > 0)
         {
