@@ -77,8 +77,8 @@ public class Hotspot : MonoBehaviour
         Debug.DrawRay(meter.transform.position, -meter.transform.right, Color.blue, raylength);
         // Rays reach raylength units; walls are recognised only by the LeftWall and RightWall
         // tags.
-        RaycastHit2D hit = Physics2D.Raycast(meter.transform.position, -meter.transform.right, raylength);
-        RaycastHit2D hit2 = Physics2D.Raycast(meter.transform.position, meter.transform.right, raylength);
+        RaycastHit2D leftHit = Physics2D.Raycast(meter.transform.position, -meter.transform.right, raylength);
+        RaycastHit2D rightHit = Physics2D.Raycast(meter.transform.position, meter.transform.right, raylength);
         
 
         if (ingame)
@@ -86,19 +86,19 @@ public class Hotspot : MonoBehaviour
             meter.transform.Translate(meter.transform.right * dir * speed * Time.deltaTime);
 
 
-            if (hit.collider != null)
+            if (leftHit.collider != null)
             {
                 Debug.Log("hit");
-                if (hit.collider.gameObject.tag == "LeftWall")
+                if (leftHit.collider.gameObject.tag == "LeftWall")
                 {
                     dir = 1;
                 }
             }
 
-            if (hit2.collider != null)
+            if (rightHit.collider != null)
             {
                 Debug.Log("hit2");
-                if (hit2.collider.gameObject.tag == "RightWall")
+                if (rightHit.collider.gameObject.tag == "RightWall")
                 {
                     dir = -1;
                 }
