@@ -101,7 +101,7 @@ public class Player1 : MonoBehaviour
         // The countdown holds at 3 during a mini game and resumes after.
         if (logic.inMiniGame)
         {
-            timer = 3;
+            timer = setTimer;
         }
         else
         {
@@ -162,7 +162,7 @@ public class Player1 : MonoBehaviour
                 }
                 // Reset only on the 0 path; otherwise timer stays at or below 0 and redraws every
                 // frame.
-                timer = 3;
+                timer = setTimer;
 
             }
                 
