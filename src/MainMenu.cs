@@ -11,7 +11,6 @@ public class MainMenu : MonoBehaviour
         // GetFloat returns 0 when the key is missing, so a first run shows 000.00.
         try
         {
-            PlayerPrefs.GetFloat("Time");
             timeText.text = PlayerPrefs.GetFloat("Time").ToString("000.00");
         }
         catch
