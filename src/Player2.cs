@@ -137,7 +137,7 @@ public class Player2 : MonoBehaviour
                     levergame.RestartGame();
                 }
 
-                //rentavik says
+                //warframe lock
                 if (pressedvalue == 3)
                 {
                     logic.inMiniGame = true;
